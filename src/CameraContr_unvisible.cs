@@ -73,6 +73,7 @@ public class CameraContr_unvisible : MonoBehaviour {
             _rect.y = 0;
             _camera.rect = _rect;
         }
+        Visualistaor.CacheCells();
         _lock = false;
     }
 	
