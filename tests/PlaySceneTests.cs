@@ -80,7 +80,6 @@ public class PlaySceneTests {
 
 		(int i, int j) = TapField("gamma");
 		Assert.Equal(200, InfectionMatrix.Instance.GetElement(i, j));
-		Assert.Equal(11, _scene.AnimState(i, j));
 
 		_scene.Tap("alpha");
 		Assert.Equal("alpha selected, betta, gamma, menu", Sprites());
@@ -140,8 +139,10 @@ public class PlaySceneTests {
 	public void GammaTapCostsEnergyWhenTheRollMissesItsChance()
 	{
 		PlayerData.Instance.SetGammaChance(0);
-		TapField("gamma");
+		(int i, int j) = TapField("gamma");
 
+		Assert.Equal(200, InfectionMatrix.Instance.GetElement(i, j));
+		Assert.Equal(11, _scene.AnimState(i, j));
 		Assert.Equal(97, EnergyBar.Instance.GetEnergy());
 	}
 
