@@ -138,11 +138,11 @@ public class CameraContr_unvisible : MonoBehaviour {
                  Application.LoadLevel("AMMON_local");
              }
          }
-         // Once the button is released in the same frame as a press, _lock is set and never
-         // cleared here, so all later taps on this object stop being handled.
+         // A release in the same frame as the press leaves the lock open, so later taps are
+         // handled too.
          if (Input.GetMouseButtonUp(0))
          {
-             _lock = true;
+             _lock = false;
          }
      }
      

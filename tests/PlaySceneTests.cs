@@ -74,6 +74,8 @@ public class PlaySceneTests {
 	[Fact]
 	public void ChoosingAModuleSelectsThatToolOnly()
 	{
+		// A quick touch: the first frame of this tap holds its press and its release.
+		Input.buttonUp = true;
 		_scene.Tap("betta");
 		_scene.Tap("gamma");
 		Assert.Equal("alpha, betta, gamma selected, menu", Sprites());
