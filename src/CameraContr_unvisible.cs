@@ -73,7 +73,7 @@ public class CameraContr_unvisible : MonoBehaviour {
             _rect.y = 0;
             _camera.rect = _rect;
         }
-        Visualistaor.CacheCells();
+        Visualisator.CacheCells();
         _lock = false;
     }
 	
@@ -94,7 +94,7 @@ public class CameraContr_unvisible : MonoBehaviour {
                  _activeBetta = false;
                  _activeGamma = false;
 
-                 Visualistaor.ActiveModulButton(1, 0, 0, 0);
+                 Visualisator.ActiveModulButton(1, 0, 0, 0);
 
                  EnergyBar.Instance.SetModulCoast(PlayerData.Instance.GetAlphaCoast());
              }
@@ -106,7 +106,7 @@ public class CameraContr_unvisible : MonoBehaviour {
                  _activeBetta = true;
                  _activeGamma = false;
 
-                 Visualistaor.ActiveModulButton(0, 1, 0, 0);
+                 Visualisator.ActiveModulButton(0, 1, 0, 0);
 
                  EnergyBar.Instance.SetModulCoast(PlayerData.Instance.GetBettaCoast());
              }
@@ -117,7 +117,7 @@ public class CameraContr_unvisible : MonoBehaviour {
                  _activeBetta = false;
                  _activeGamma = true;
 
-                 Visualistaor.ActiveModulButton(0, 0, 1, 0);
+                 Visualisator.ActiveModulButton(0, 0, 1, 0);
 
                  EnergyBar.Instance.SetModulCoast(PlayerData.Instance.GetGammaCoast());
              }
@@ -126,7 +126,7 @@ public class CameraContr_unvisible : MonoBehaviour {
              // they are carried over rather than lost with this scene.
              if (vHit.transform.tag == "MenuButton")
              {
-                 Visualistaor.ActiveModulButton(0, 0, 0, 1);
+                 Visualisator.ActiveModulButton(0, 0, 0, 1);
 
                  _currentEnergy = EnergyBar.Instance.GetEnergy();
                  _currentExp = PlayerData.Instance.GetCurrentExp();
@@ -276,7 +276,7 @@ public class CameraContr_unvisible : MonoBehaviour {
                         InfectionMatrix.Instance.SetElement(_i, _j, PlayerData.Instance.GetBettaLive());
                     }
 
-                    Visualistaor.markInfectCell(_i, _j, 7);
+                    Visualisator.markInfectCell(_i, _j, 7);
                     EnergyBar.Instance.EnergyDown(_bettaCoast);
                 }
             }
@@ -296,7 +296,7 @@ public class CameraContr_unvisible : MonoBehaviour {
                     _j = _freeCells[1];
 
                     InfectionMatrix.Instance.SetElement(_i, _j, 200);
-                    Visualistaor.markInfectCell(_i, _j, 11);
+                    Visualisator.markInfectCell(_i, _j, 11);
 
                     _randomChance = UnityEngine.Random.Range(1, 101);
 
@@ -332,8 +332,8 @@ public class CameraContr_unvisible : MonoBehaviour {
                 ProliferateMatrix.Instance.SetElement(_ivalue, _jvalue, 0);
             }
 
-            Visualistaor.DestroyAnim(true);
-            Visualistaor.markInfectCell(_ivalue, _jvalue, VirusMatrix.Instance.GetElement(_ivalue, _jvalue));
+            Visualisator.DestroyAnim(true);
+            Visualisator.markInfectCell(_ivalue, _jvalue, VirusMatrix.Instance.GetElement(_ivalue, _jvalue));
         }
     }
 }

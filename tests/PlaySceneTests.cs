@@ -243,17 +243,17 @@ public class PlaySceneTests {
 	public void EachOneShotFlagPlaysOnTheNextCellOnly()
 	{
 		var _flags = new (Action<bool>, string)[] {
-			(Visualistaor.BettaDestroy1, "betta destroy 3"),
-			(Visualistaor.BettaDestroy2, "betta destroy 2"),
-			(Visualistaor.BettaDestroy3, "betta destroy 1"),
-			(Visualistaor.GammaDestroy, "gamma destroy"),
-			(Visualistaor.DestroyAnim, "virus destroy") };
+			(Visualisator.BettaDestroy1, "betta destroy 3"),
+			(Visualisator.BettaDestroy2, "betta destroy 2"),
+			(Visualisator.BettaDestroy3, "betta destroy 1"),
+			(Visualisator.GammaDestroy, "gamma destroy"),
+			(Visualisator.DestroyAnim, "virus destroy") };
 
 		foreach ((Action<bool> _set, string _state) in _flags)
 		{
 			_set(true);
-			Visualistaor.markInfectCell(1, 1, 4);
-			Visualistaor.markInfectCell(6, 11, 5);
+			Visualisator.markInfectCell(1, 1, 4);
+			Visualisator.markInfectCell(6, 11, 5);
 
 			Assert.Equal(_state, _scene._cells[1,1].GetComponent<Animator>().crossFadedState);
 			Assert.Equal(4, _scene.AnimState(1, 1));

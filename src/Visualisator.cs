@@ -5,7 +5,7 @@ using UnityEngine;
 /// Shared static state for cell animations; the one-shot flags are consumed by the next
 /// markInfectCell call.
 /// </summary>
-public static class Visualistaor{
+public static class Visualisator{
 
 
 	private static Material _curMaterial;
