@@ -41,7 +41,7 @@ public class GameSettings {
 		return _completeLevels;
 	}
 
-	public void SetCompleteLexels(int[] _levels)
+	public void SetCompleteLevels(int[] _levels)
 	{
 		_completeLevels = _levels;
 	}

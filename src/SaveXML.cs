@@ -114,7 +114,7 @@ public static class SaveXML{
 					_number[k] = _getNumber;
 				}
 
-				GameSettings.Instance.SetCompleteLexels(_number);
+				GameSettings.Instance.SetCompleteLevels(_number);
 				
 				
 				int.TryParse(_loadString[6], out _getNumber);

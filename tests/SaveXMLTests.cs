@@ -34,7 +34,7 @@ public class SaveXMLTests {
 
 		SaveXML.SaveFromGame();
 		Assert.Equal(16, File.ReadAllLines(_dataFile).Length);
-		GameSettings.Instance.SetCompleteLexels(new int[6]);
+		GameSettings.Instance.SetCompleteLevels(new int[6]);
 		PlayerData.Instance.SetBettaChance(1);
 		PlayerData.Instance.SetGammaGlobalLevel(1);
 		PlayerData.Instance.SetNextGlobalLevelExp(1);
