@@ -41,29 +41,29 @@ public class CameraContr_unvisible : MonoBehaviour {
 		_j = UnityEngine.Random.Range (0,12);
 
         //изменение вида камеры под 16:9
-        float _valueToSet = 16.0f / 9.0f;
-        float _evalueToCreatqqqqqqqqqqqqqqqqqqqqeteRect = (float)Screen.width / (float)Screen.height;
+        float _targetAspect = 16.0f / 9.0f;
+        float _screenAspect = (float)Screen.width / Screen.height;
         // This ratio is the screen aspect divided by 16:9; below 1 the screen is narrower than
         // 16:9 and gets bars above and below, otherwise bars at the sides.
-        float _scalePosition = _evalueToCreatqqqqqqqqqqqqqqqqqqqqeteRect / _valueToSet;
+        float _scaleHeight = _screenAspect / _targetAspect;
         Camera _camera = GetComponent<Camera>();
-        if (_scalePosition < 1)
+        if (_scaleHeight < 1)
         {
             Rect _rect = _camera.rect;
 
             _rect.width = 1;
             // For example, a 4:3 screen gives 1.333/1.778 = 0.75, so the view is 75% high and
             // starts at y = 0.125, centred vertically.
-            _rect.height = _scalePosition;
+            _rect.height = _scaleHeight;
             _rect.x = 0;
-            _rect.y = (1 - _scalePosition) / 2;
+            _rect.y = (1 - _scaleHeight) / 2;
 
             _camera.rect = _rect;
         }
         else { 
             // For example, a 21:9 screen gives 2.333/1.778 = 1.3125, so the width is about 0.762
             // and x is about 0.119, centred horizontally.
-            float _scaleWidth = 1 / _scalePosition;
+            float _scaleWidth = 1 / _scaleHeight;
 
             Rect _rect = _camera.rect;
 
