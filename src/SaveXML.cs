@@ -54,11 +54,9 @@ public static class SaveXML{
 	public static bool SaveFromGame()
 	{
 		string[] _string = new string[16];
-		int[] _completeLevels= new int[6];
 		
-		// The array allocated above is replaced; GetCompleteLevels must return at least six
-		// entries.
-		_completeLevels = GameSettings.Instance.GetCompleteLevels();
+		// GetCompleteLevels must return at least six entries.
+		int[] _completeLevels = GameSettings.Instance.GetCompleteLevels();
 		for (int i = 0; i < 6; i++)
 		{
 			_string[i] = _completeLevels[i].ToString();
@@ -83,12 +81,10 @@ public static class SaveXML{
 	
 	public static string[] LoadFromFile()
 	{
-		string[] _loadString = new string[16];
 		Debug.Log("Reading");
 		// Returns however many lines the file holds, not always sixteen; the caller checks the
 		// length.
-		_loadString = File.ReadAllLines(filePath);
-		return _loadString;
+		return File.ReadAllLines(filePath);
 	}
 	
 	/// <summary>
@@ -96,7 +92,7 @@ public static class SaveXML{
 	/// </summary>
 	public static void LoadToGame()
 	{
-		string[] _loadString = new string[16];
+		string[] _loadString;
 		int[] _number= new int[6];
 		if (File.Exists(filePath))
 		{
@@ -235,10 +231,8 @@ public static class SaveXML{
 	
 	public static string[] LoadFromSettingsFile()
 	{
-		string[] _loadString = new string[2];
 		Debug.Log("Reading");
-		_loadString = File.ReadAllLines(filePathS);
-		return _loadString;
+		return File.ReadAllLines(filePathS);
 	}
 	/// <summary>
 	/// Returns false when the file is missing or has fewer than two lines, leaving settings
@@ -246,7 +240,7 @@ public static class SaveXML{
 	/// </summary>
 	public static bool LoadSettingsToGame()
 	{
-		string[] _loadString = new string[2];
+		string[] _loadString;
 		if (File.Exists(filePathS))
 		{
 			_loadString = LoadFromSettingsFile();
